@@ -818,6 +818,76 @@ namespace BradeVel.Drivers.SAIA_SIO
       }
     }
 
+    // data exchange: "dev,model" holds the device code in decimal, "dev,address" the address, for DB
+    // preceded by the DB number and its prefix.
+    public override uint DoDataExchange(bool bSave)
+    {
+      Hashtable tbl    = (Group == "guibitdevice") ? m_TblBit : m_Tbl;
+      string    prefix = (Group == "guibitdevice") ? DB_X_PREFIX : DB_W_PREFIX;
+      string    strAddress;
+      int       nPos;
+
+      if (!bSave)
+      {
+        // With no model stored, or one the group doesn't offer, nothing is selected.
+        string strModel = (string)m_api["dev,model"];
+        object oName    = (strModel == null) ? null : tbl[System.Convert.ToUInt16(strModel,10)];
+        if (oName == null || !ComboDeviceType.Items.Contains(oName))
+        {
+          return 0;
+        }
+        ComboDeviceType.SelectedItem = oName;
+        strAddress = (string)m_api["dev,address"];
+        if (strAddress == null)
+        {
+          return 0;
+        }
+        nPos = strAddress.IndexOf(prefix);
+        if (ComboDeviceType.Text == "DB")
+        {
+          EditDBNum.Text = (nPos < 0) ? DEFAULT_DB_NO : strAddress.Substring(0, nPos);
+          strAddress     = strAddress.Substring(nPos < 0 ? 0 : nPos + prefix.Length);
+        }
+        EditAddress.Text = strAddress;
+        return 0;
+      }
+
+      if (ComboDeviceType.SelectedIndex == -1)
+      {
+        return 65535u;
+      }
+      // RDX and DB in the bit group take a bit number 0 to 31 after the dot; no other address has one.
+      string strPattern = @"^\d{1,5}$";
+      if (Group == "guibitdevice" && (ComboDeviceType.Text == "RDX" || ComboDeviceType.Text == "DB"))
+      {
+        strPattern = @"^\d{1,5}\.([0-2]?\d|3[01])$";
+      }
+      strAddress = EditAddress.Text;
+      if (!System.Text.RegularExpressions.Regex.IsMatch(strAddress, strPattern))
+      {
+        return 65535u;
+      }
+      if (ComboDeviceType.Text == "DB")
+      {
+        uint nDBNo;
+        if (!System.Text.RegularExpressions.Regex.IsMatch(EditDBNum.Text, @"^\d+$") ||
+          !uint.TryParse(EditDBNum.Text, out nDBNo) || nDBNo < MIN_DB_NO || nDBNo > MAX_DB_NO)
+        {
+          return 65535u;
+        }
+        strAddress = EditDBNum.Text + prefix + strAddress;
+      }
+      foreach (DictionaryEntry dev in tbl)
+      {
+        if ((string)dev.Value == ComboDeviceType.Text)
+        {
+          m_api["dev,model"] = dev.Key.ToString();
+        }
+      }
+      m_api["dev,address"] = strAddress;
+      return 0;
+    }
+
     public override string Group 
 		{	
 			get
