@@ -822,8 +822,9 @@ namespace BradeVel.Drivers.SAIA_SIO
     // preceded by the DB number and its prefix.
     public override uint DoDataExchange(bool bSave)
     {
-      Hashtable tbl    = (Group == "guibitdevice") ? m_TblBit : m_Tbl;
-      string    prefix = (Group == "guibitdevice") ? DB_X_PREFIX : DB_W_PREFIX;
+      bool      bBit   = (Group == "guibitdevice");
+      Hashtable tbl    = bBit ? m_TblBit : m_Tbl;
+      string    prefix = bBit ? DB_X_PREFIX : DB_W_PREFIX;
       string    strAddress;
       int       nPos;
 
@@ -858,7 +859,7 @@ namespace BradeVel.Drivers.SAIA_SIO
       }
       // RDX and DB in the bit group take a bit number 0 to 31 after the dot; no other address has one.
       string strPattern = @"^\d{1,5}$";
-      if (Group == "guibitdevice" && (ComboDeviceType.Text == "RDX" || ComboDeviceType.Text == "DB"))
+      if (bBit && (ComboDeviceType.Text == "RDX" || ComboDeviceType.Text == "DB"))
       {
         strPattern = @"^\d{1,5}\.([0-2]?\d|3[01])$";
       }

@@ -57,7 +57,8 @@ namespace BradeVel.BaseClasses.EditDriver
 			string value = Exchange(bSave, key, ctl.Text);
 			if (value == null)
 				return;
-			ctl.Text = value;
+			if (!bSave)
+				ctl.Text = value;
 			// Under Mono setting Text leaves Value behind.
 			NumericUpDown ud = ctl as NumericUpDown;
 			decimal number;
