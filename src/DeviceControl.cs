@@ -795,6 +795,7 @@ namespace BradeVel.Drivers.SAIA_SIO
       {
         EditDBNum.Enabled = false;
         EditDBNum.Text    = "";
+        EditTextBox       = EditAddress;
       } 
     }
 

@@ -189,6 +189,22 @@ namespace BradeVel.Drivers.SAIA_SIO.Tests
 			Assert.Equal(address, Api["dev,address"]);
 		}
 
+		[Fact]
+		public void DevicePage_KeypadTypesIntoTheAddressOnceDBIsLeft()
+		{
+			DriverControl page = Open("guiworddevice");
+			ComboBox combo = Get<ComboBox>(page, "ComboDeviceType");
+			combo.SelectedItem = "DB";
+			Get<TextBox>(page, "EditDBNum").Focus();
+			combo.Focus();
+			combo.SelectedItem = "RDW";
+
+			Click(page, "BtnClr", "Btn5");
+
+			Assert.Equal("5", Get<TextBox>(page, "EditAddress").Text);
+			Assert.Equal("", Get<TextBox>(page, "EditDBNum").Text);
+		}
+
 		[Theory]
 		[InlineData("guibitdevice", "0", "12.X00010.03", "DB", "12", "00010.03")]
 		[InlineData("guibitdevice", "0", "00010.03", "DB", "0", "00010.03")]
