@@ -48,13 +48,13 @@ namespace BradeVel.Drivers.SAIA_SIO
     private string[] DevNamesBit  = {"I","O","F","RDX","DB","T","C"};
     private string[] DevNames;
 
-    private ushort[] DevCodes = new ushort[] { (ushort)0x80, 
-                                               (ushort)0x81, 
-                                               (ushort)0x82, 
-                                               (ushort)0x01,
-                                               (ushort)0x00,
-                                               (ushort)0x60, 
-                                               (ushort)0x61 };
+    private ushort[] DevCodes = new ushort[] { 0x80, 
+                                               0x81, 
+                                               0x82, 
+                                               0x01,
+                                               0x00,
+                                               0x60, 
+                                               0x61 };
 
     // デバイスとEditBoxを対応させる
     public  System.Collections.Hashtable m_Tbl = new System.Collections.Hashtable();
@@ -655,7 +655,7 @@ namespace BradeVel.Drivers.SAIA_SIO
 
       nLen = EditTextBox.SelectionLength;
       nStartPos = EditTextBox.SelectionStart;
-      strFormula = EditTextBox.Text.ToString();
+      strFormula = EditTextBox.Text;
 
       // With the caret at the start and nothing selected there is no character to delete, so only
       // focus is restored.
@@ -699,7 +699,7 @@ namespace BradeVel.Drivers.SAIA_SIO
 
       nLen = EditTextBox.SelectionLength;
       nStartPos = EditTextBox.SelectionStart;
-      strFormula = EditTextBox.Text.ToString();
+      strFormula = EditTextBox.Text;
 
       // A selection is replaced by the typed text, so the selected characters are removed before
       // the insert at the selection start.
