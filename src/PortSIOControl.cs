@@ -26,18 +26,6 @@ namespace BradeVel.Drivers.SAIA_SIO
 			// Must run before the layout below, which reads the Size set here.
 			InitializeComponent();
 			// get control
-			ComboBox cbBaudRate = (ComboBox)this.ControlGet("cbSpeed");
-			RadioButton rdLength7 = (RadioButton)this.ControlGet("rdLength7");
-			RadioButton rdLength8 = (RadioButton)this.ControlGet("rdLength8");
-			RadioButton rdParityNone = (RadioButton)this.ControlGet("rdParityNone");
-			RadioButton rdParityEven = (RadioButton)this.ControlGet("rdParityEven");
-			RadioButton rdParityOdd = (RadioButton)this.ControlGet("rdParityOdd");
-			RadioButton rdStop1 = (RadioButton)this.ControlGet("rdStop1");
-			RadioButton rdStop2 = (RadioButton)this.ControlGet("rdStop2");
-			// TxWait
-			Label lbTxWait = (Label)this.ControlGet("lbTxWait");
-			Label lbTxWait1 = (Label)this.ControlGet("lbTxWait1");
-			NumericUpDown udTxWait = (NumericUpDown)this.ControlGet("udTxWait");
 			Button bnDefault = (Button)this.ControlGet("bnDefault");
 
             // The station number is edited on the node page (MachineControl), so the base station
