@@ -21,7 +21,7 @@ namespace BradeVel.Drivers.SAIA_SIO
 		
 		int iStationNo = 0;
 		private System.ComponentModel.IContainer components = null;
-		private string DefStationNo = "Station";
+		private string StationKey = "Station";
 	
 		public MachineControl()
 		{
@@ -30,7 +30,7 @@ namespace BradeVel.Drivers.SAIA_SIO
 
 			// This key must match the one passed to DDX_Text in DoDataExchange, since both build
 			// "[node],Station".
-			m_TitleTbl[string.Format("[node],{0}", this.DefStationNo)] =
+			m_TitleTbl[string.Format("[node],{0}", this.StationKey)] =
 				this.lStation.Text;
 		}
 
@@ -188,7 +188,7 @@ namespace BradeVel.Drivers.SAIA_SIO
 					return 65535u;
 				}
 			}
-			DDX_Text(bSave, nStationNo, string.Format("[node],{0}", this.DefStationNo));
+			DDX_Text(bSave, nStationNo, string.Format("[node],{0}", this.StationKey));
 			// Kept so that a later invalid entry can be reverted to this value.
 			iStationNo = (int)nStationNo.Value;
 			return 0u;			
