@@ -650,12 +650,12 @@ namespace BradeVel.Drivers.SAIA_SIO
     {
       int     nStartPos;
       int     nLen;
-      string  strFormula;
+      string  strText;
       
 
       nLen = EditTextBox.SelectionLength;
       nStartPos = EditTextBox.SelectionStart;
-      strFormula = EditTextBox.Text;
+      strText = EditTextBox.Text;
 
       // With the caret at the start and nothing selected there is no character to delete, so only
       // focus is restored.
@@ -674,8 +674,8 @@ namespace BradeVel.Drivers.SAIA_SIO
         nStartPos--;
       }
       
-      strFormula = strFormula.Remove(nStartPos, nLen);
-      EditTextBox.Text = strFormula;
+      strText = strText.Remove(nStartPos, nLen);
+      EditTextBox.Text = strText;
 
       EditTextBox.Select(nStartPos, 0);
       EditTextBox.Focus();
@@ -695,21 +695,21 @@ namespace BradeVel.Drivers.SAIA_SIO
     {
       int     nStartPos;
       int     nLen;
-      string  strFormula;
+      string  strText;
 
       nLen = EditTextBox.SelectionLength;
       nStartPos = EditTextBox.SelectionStart;
-      strFormula = EditTextBox.Text;
+      strText = EditTextBox.Text;
 
       // A selection is replaced by the typed text, so the selected characters are removed before
       // the insert at the selection start.
       if (nLen > 0)
       {
-         strFormula = strFormula.Remove(nStartPos, nLen);
+         strText = strText.Remove(nStartPos, nLen);
       }
 
-      strFormula = strFormula.Insert(nStartPos, strAdd);
-      EditTextBox.Text = strFormula;
+      strText = strText.Insert(nStartPos, strAdd);
+      EditTextBox.Text = strText;
 
       // The caret is moved past the inserted text so that repeated presses append in order.
       EditTextBox.Select(nStartPos + strAdd.Length, 0);
