@@ -844,9 +844,9 @@ namespace BradeVel.Drivers.SAIA_SIO
         {
           return 0;
         }
-        nPos = strAddress.IndexOf(prefix);
         if (ComboDeviceType.Text == "DB")
         {
+          nPos           = strAddress.IndexOf(prefix);
           EditDBNum.Text = (nPos < 0) ? DEFAULT_DB_NO : strAddress.Substring(0, nPos);
           strAddress     = strAddress.Substring(nPos < 0 ? 0 : nPos + prefix.Length);
         }
